@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Diagnostics;
 using System.IO;
 using System.IO.Ports;
-using System.Threading;
 using Xunit;
 
 namespace SoftstarterConfigurationSoftware.Tests
@@ -31,7 +30,7 @@ namespace SoftstarterConfigurationSoftware.Tests
                     port.Open();
                     var worker = new BackgroundWorker { WorkerReportsProgress = true };
                     int reports = 0;
-                    worker.ProgressChanged += (sender, e) => Interlocked.Increment(ref reports);
+                    worker.ProgressChanged += (sender, e) => reports++;
 
                     int[] result = new AutomaticConnection().automatic(port, 0x08, 0x00, 0x00, 0x01, worker);
 

@@ -38,10 +38,11 @@ namespace SoftStarterStandIn
             int master = posix_openpt(O_RDWR | O_NOCTTY);
             if (master < 0 || grantpt(master) != 0 || unlockpt(master) != 0)
                 throw new IOException("no pseudo-terminal: errno " + Marshal.GetLastWin32Error());
+            string slave = Marshal.PtrToStringAnsi(ptsname(master));
             File.Delete(name);
-            if (symlink(Marshal.PtrToStringAnsi(ptsname(master)), name) != 0)
+            if (symlink(slave, name) != 0)
                 throw new IOException("cannot link " + name + ": errno " + Marshal.GetLastWin32Error());
-            Console.WriteLine(name + " -> " + Marshal.PtrToStringAnsi(ptsname(master)));
+            Console.WriteLine(name + " -> " + slave);
 
             var received = new List<byte>();
             byte[] buffer = new byte[256];
