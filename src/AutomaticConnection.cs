@@ -46,6 +46,11 @@ namespace SoftstarterConfigurationSoftware
                 port.Write(SendValue, 0, 8);
                 System.Threading.Thread.Sleep(timeToRead);
                 Counter++;
+                // A reply to this attempt ends the search before the next setting is tried.
+                if (port.BytesToRead == ByteSentReceived)
+                {
+                    break;
+                }
                 // Each parity gets two attempts: 1-2 none, 3-4 odd, 5-6 even, then the baud rate
                 // steps on.
                 switch (Counter)

@@ -49,8 +49,8 @@ namespace SoftstarterConfigurationSoftware
             }
 
             counter = 0;
-            // Only the first ten sorted slots are scanned; zeros are skipped.
-            for (counter = 0; counter < 10; counter++)
+            // Every sorted slot is scanned; zeros are skipped.
+            for (counter = 0; counter < size; counter++)
             {
                 if (tempcomportarray[counter] != 0)
                 {

@@ -9,13 +9,17 @@ namespace SoftstarterConfigurationSoftware.Tests
 {
     public class AutomaticConnectionTests
     {
-        [Fact]
-        public void automatic_finds_the_soft_starter_at_its_address_and_baud_rate()
+        [Theory]
+        [InlineData(2, 19200, 0, 1)]
+        // A soft starter slower than the wait for a reply: its answer to the first attempt comes
+        // in during the second one.
+        [InlineData(1, 9600, 80, 0)]
+        public void automatic_finds_the_soft_starter_at_its_address_and_baud_rate(int address, int baudRate, int responseTime, int addressesPassed)
         {
             string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
             Directory.CreateDirectory(folder);
             string standIn = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SoftStarterStandIn.exe");
-            var info = new ProcessStartInfo("mono", "\"" + standIn + "\" COM3 2 19200")
+            var info = new ProcessStartInfo("mono", "\"" + standIn + "\" COM3 " + address + " " + baudRate + " " + responseTime)
             {
                 WorkingDirectory = folder,
                 UseShellExecute = false,
@@ -30,14 +34,16 @@ namespace SoftstarterConfigurationSoftware.Tests
                     port.Open();
                     var worker = new BackgroundWorker { WorkerReportsProgress = true };
                     int reports = 0;
-                    worker.ProgressChanged += (sender, e) => reports++;
+                    // Each report is an address given up; one too many means the soft starter was missed.
+                    worker.ProgressChanged += (sender, e) => Assert.True(++reports <= addressesPassed);
 
                     int[] result = new AutomaticConnection().automatic(port, 0x08, 0x00, 0x00, 0x01, worker);
 
-                    Assert.Equal(new[] { 2 }, result);
-                    Assert.Equal(19200, port.BaudRate);
+                    Assert.Equal(new[] { address }, result);
+                    Assert.Equal(baudRate, port.BaudRate);
+                    Assert.Equal(Parity.None, port.Parity);
                     port.Close();
-                    Assert.Equal(1, reports);
+                    Assert.Equal(addressesPassed, reports);
                 }
                 finally
                 {

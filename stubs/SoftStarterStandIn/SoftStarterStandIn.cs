@@ -1,6 +1,7 @@
 // Stand-in for a soft starter on a serial line, for trying the program without the device.
 // It answers Modbus RTU "read input registers" (0x04) requests on a pseudo-terminal whose slave
-// is linked under the given port name, e.g. "mono SoftStarterStandIn.exe COM3 2 19200".
+// is linked under the given port name, e.g. "mono SoftStarterStandIn.exe COM3 2 19200"; an optional
+// fourth argument is its response time in milliseconds (none by default).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -34,6 +35,7 @@ namespace SoftStarterStandIn
             string name = args[0];
             byte address = byte.Parse(args[1]);
             uint speed = SpeedCodes[int.Parse(args[2])];
+            int responseTime = args.Length > 3 ? int.Parse(args[3]) : 0;
 
             int master = posix_openpt(O_RDWR | O_NOCTTY);
             if (master < 0 || grantpt(master) != 0 || unlockpt(master) != 0)
@@ -72,6 +74,7 @@ namespace SoftStarterStandIn
                     if (frame[0] == address && frame[1] == 0x04 && cfgetospeed(termios) == speed)
                     {
                         byte[] reply = Reply(frame);
+                        Thread.Sleep(responseTime);
                         if (reply != null)
                             write(master, reply, (IntPtr)reply.Length);
                     }
