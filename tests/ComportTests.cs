@@ -14,9 +14,10 @@ namespace SoftstarterConfigurationSoftware.Tests
         public void GetComportNames_gives_the_sorted_ports_after_one_less_than_their_count(int slots, int slotsPerPort)
         {
             int portCount = SerialPort.GetPortNames().Length;
-            int[] comports = new Comport().GetComportNames(slots + slotsPerPort * portCount);
+            int size = slots + slotsPerPort * portCount;
+            int[] comports = new Comport().GetComportNames(size);
 
-            Assert.Equal(slots + slotsPerPort * portCount + 1, comports.Length);
+            Assert.Equal(size + 1, comports.Length);
             int[] ports = comports.Skip(1).Where(p => p != 0).ToArray();
             Assert.Equal(portCount, ports.Length);
             Assert.Equal(System.Math.Max(ports.Length - 1, 0), comports[0]);
