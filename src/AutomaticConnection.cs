@@ -33,13 +33,13 @@ namespace SoftstarterConfigurationSoftware
             port.DataBits = 8;
             port.StopBits = StopBits.One;
             int Counter = 0;
-            int ID2 = 0xF8;
+            int EndID = 0xF8;
             int[] arrayBaudrates = new int[] { 9600, 19200, 38400, 57600 };
             int BaudratesCounter = 1;
 
             // Stops once the input buffer holds exactly the expected reply length, or when the
             // address reaches 0xF8.
-            while ((port.BytesToRead != ByteSentReceived && SendValue[0] != ID2))
+            while ((port.BytesToRead != ByteSentReceived && SendValue[0] != EndID))
             {
                 port.DiscardOutBuffer();
                 port.DiscardInBuffer();
@@ -90,7 +90,7 @@ namespace SoftstarterConfigurationSoftware
 
             int[] Datainfo;
             // Address 0xF8 is reached only after every combination failed.
-            if (SendValue[0] == ID2)
+            if (SendValue[0] == EndID)
             {
                 int[] ErrorMessage = new int[] { 9999 };
                 return ErrorMessage;
