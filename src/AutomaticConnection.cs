@@ -92,8 +92,7 @@ namespace SoftstarterConfigurationSoftware
             // Address 0xF8 is reached only after every combination failed.
             if (SendValue[0] == EndID)
             {
-                int[] ErrorMessage = new int[] { 9999 };
-                return ErrorMessage;
+                return new int[] { 9999 };
             }
             else
             {
@@ -109,9 +108,7 @@ namespace SoftstarterConfigurationSoftware
                     port.Parity = Parity.Even;
                     System.Threading.Thread.Sleep(250);
                 }
-                int[] ReturnParam = new int[1];
-                ReturnParam[0] = SendValue[0];
-                return ReturnParam;
+                return new int[] { SendValue[0] };
 
             }
 

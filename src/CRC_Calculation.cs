@@ -45,8 +45,7 @@ namespace SoftstarterConfigurationSoftware
                 CRCHIGHT = CRCHIGHT >> 1;
             }
             byte CRCHIGH = Convert.ToByte(CRCHIGHT);
-            byte[] crcarray = new byte[2] { CRCLOW, CRCHIGH };
-            return crcarray;
+            return new byte[2] { CRCLOW, CRCHIGH };
         }
     }
 }
