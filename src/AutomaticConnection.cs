@@ -44,7 +44,7 @@ namespace SoftstarterConfigurationSoftware
                 port.DiscardOutBuffer();
                 port.DiscardInBuffer();
                 port.Write(SendValue, 0, 8);
-                System.Threading.Thread.Sleep(timeToRead);
+                Thread.Sleep(timeToRead);
                 Counter++;
                 // A reply to this attempt ends the search before the next setting is tried.
                 if (port.BytesToRead == ByteSentReceived)
@@ -57,11 +57,11 @@ namespace SoftstarterConfigurationSoftware
                 {
                     case 2:
                         port.Parity = Parity.Odd;
-                        System.Threading.Thread.Sleep(250);
+                        Thread.Sleep(250);
                         break;
                     case 4:
                         port.Parity = Parity.Even;
-                        System.Threading.Thread.Sleep(250);
+                        Thread.Sleep(250);
                         break;
                     case 6:
                         // After 57600 the next address is tried, starting again at 9600; its CRC
@@ -78,10 +78,10 @@ namespace SoftstarterConfigurationSoftware
                         }
                         // The 250 ms pauses give the port time to settle after a setting changes.
                         port.BaudRate = arrayBaudrates[BaudratesCounter];
-                        System.Threading.Thread.Sleep(250);
+                        Thread.Sleep(250);
                         BaudratesCounter++;
                         port.Parity = Parity.None;
-                        System.Threading.Thread.Sleep(250);
+                        Thread.Sleep(250);
                         Counter = 0;
                         break;
                 }
@@ -106,7 +106,7 @@ namespace SoftstarterConfigurationSoftware
                 if (Datainfo[0] != SendValue[0] || Datainfo[1] != FC)
                 {
                     port.Parity = Parity.Even;
-                    System.Threading.Thread.Sleep(250);
+                    Thread.Sleep(250);
                 }
                 return new int[] { SendValue[0] };
 
